@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class OnoReques_AD : MonoBehaviour {
+	void Start()
+	{
+		GoogleMobileAdsScript.RequestInterstitial();
+	}
+}

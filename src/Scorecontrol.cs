@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Scorecontrol : MonoBehaviour {
+	void Start () {
+	
+	}
+
+	void Update () {
+	}
+}

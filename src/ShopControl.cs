@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ShopControl : MonoBehaviour {
+	void Update () {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Application.LoadLevel("Menu");
+		}
+
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class effShopControl : MonoBehaviour {
+	ParticleSystem par;
+	void Start () {
+		par=GetComponent<ParticleSystem>();
+	}
+	void OnEnable () {
+		if (par != null) {
+			par.emissionRate = 5 + PlayerPrefs.GetInt ("countShophp") + PlayerPrefs.GetInt ("countShopmana") + PlayerPrefs.GetInt ("countShopsaiyan");
+		}
+	}
+}

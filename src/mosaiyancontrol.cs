@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class mosaiyancontrol : MonoBehaviour {
+	private UISprite spr;
+	public float ss;
+	// Use this for initialization
+	void Start () {
+		spr=GetComponent<UISprite>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Faded overlay shows when mana is below ss and _sai is 0; otherwise fully transparent.
+		if(PlayerControl.mana<ss && PlayerControl.Player._sai==0){
+			spr.color=new Color(1,1,1,0.3f);
+		}else{
+			spr.color=new Color(1,1,1,0);
+		}
+	}
+}

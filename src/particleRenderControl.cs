@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class particleRenderControl : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Destroy(gameObject,3);
+		// Every child particle renderer goes on the Player layer at order 10; the object is
+		// removed after 3 s.
+		ParticleRenderer[] _particles=GetComponentsInChildren<ParticleRenderer>();
+		foreach(ParticleRenderer Renderer in _particles){
+			Renderer.sortingLayerName="Player";
+			Renderer.sortingOrder=10;
+		}
+		
+		
+		
+	}
+	
+}
