@@ -178,7 +178,7 @@ namespace UnityEngine {
 			Time.time = (float)now;
 			keysDown.Clear(); keysDown.UnionWith(pressed); pressed.Clear();
 			Each("Start", c => !c.started && (c.started = true));
-			foreach (var body in Live().SelectMany(g => g.components).OfType<Rigidbody2D>().ToArray())
+			foreach (var body in Object.FindObjectsOfType<Rigidbody2D>())
 				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
 			Triggers();
 			Each("Update", c => c.started);
@@ -196,7 +196,7 @@ namespace UnityEngine {
 		internal static IEnumerable<GameObject> Live() => objects.Where(g => g.Live);
 
 		static void Each(string message, Func<MonoBehaviour, bool> due) {
-			foreach (var c in Live().SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray())
+			foreach (var c in Object.FindObjectsOfType<MonoBehaviour>())
 				if (c.gameObject.Live && due(c)) Send(c, message);
 		}
 
@@ -252,7 +252,7 @@ namespace UnityEngine {
 
 		// Trigger enter and exit between overlapping BoxCollider2Ds; both objects get the message.
 		static void Triggers() {
-			var boxes = Live().SelectMany(g => g.components).OfType<BoxCollider2D>().ToArray();
+			var boxes = Object.FindObjectsOfType<BoxCollider2D>();
 			var overlapping = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < boxes.Length; i++)
 				for (int j = i + 1; j < boxes.Length; j++)
