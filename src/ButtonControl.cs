@@ -55,6 +55,7 @@ public class ButtonControl : MonoBehaviour {
 	
 
 		var dataToSave = tex.EncodeToPNG();
+		Destroy(tex);
 		// File name has one-second resolution; two shares within the same second write the same
 		// path.
 		var destination = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -75,7 +76,7 @@ public class ButtonControl : MonoBehaviour {
 			var uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
 			
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 			var unityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			var unityActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
 

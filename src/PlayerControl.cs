@@ -149,6 +149,7 @@ public class PlayerControl: MonoBehaviour {
 					return;
 				}
 			}
+			CancelInvoke ("BackToRun");
 			_ske.state.SetAnimation (0, _sai + "skill2", false);
 			_stt=status.skill2;
 		}
@@ -177,6 +178,7 @@ public class PlayerControl: MonoBehaviour {
 					return;
 				}
 			}
+			CancelInvoke ("BackToRun");
 			_stt=status.skill3;
 			EffSkillKame.SetActive(true);
 			EffSkillKame.GetComponent <Animator>().Play("kame");

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class effShopControl : MonoBehaviour {
 	ParticleSystem par;
-	void Start () {
+	void Awake () {
 		par=GetComponent<ParticleSystem>();
 	}
 	void OnEnable () {

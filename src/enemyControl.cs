@@ -16,6 +16,9 @@ public class enemyControl : MonoBehaviour {
 	/// Each hit stops movement for 0.3 seconds; repeated hits queue more backmove calls.
 	/// </summary>
 	public void hit(float damehit){
+		if(heart<=0){
+			return;
+		}
 		heart-=damehit;
 		move=false;
 		Invoke("backmove",0.3f);

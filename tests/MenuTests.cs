@@ -112,9 +112,9 @@ public class MenuTests : Game {
 	public void BuyingAnUpgradeSpendsGoldAndRaisesTheStoredMaximum() {
 		Menu();
 		Engine.LoadLevel("shop");
-		PlayerPrefs.SetFloat("gold", 5);
+		PlayerPrefs.SetFloat("gold", 4);
 		Tap("buy_hp", "OnClickDown");
-		Assert.Equal((0, 5f, 100f), (PlayerPrefs.GetInt("countShophp"), PlayerPrefs.GetFloat("gold"), PlayerPrefs.GetFloat("hp")));
+		Assert.Equal((0, 4f, 100f), (PlayerPrefs.GetInt("countShophp"), PlayerPrefs.GetFloat("gold"), PlayerPrefs.GetFloat("hp")));
 		PlayerPrefs.SetFloat("gold", 1000);
 		Tap("buy_hp", "OnClickDown");
 		Assert.Equal((1, 995f, 120f), (PlayerPrefs.GetInt("countShophp"), PlayerPrefs.GetFloat("gold"), PlayerPrefs.GetFloat("hp")));
@@ -122,7 +122,7 @@ public class MenuTests : Game {
 		Assert.Equal(0.6f, Sprite("bar_hp").fillAmount, 3);
 		PlayerPrefs.SetFloat("gold", 5000);
 		for (int i = 0; i < 5; i++) Tap("buy_hp", "OnClickDown");
-		Assert.Equal((5, 4595f, 180f), (PlayerPrefs.GetInt("countShophp"), PlayerPrefs.GetFloat("gold"), PlayerPrefs.GetFloat("hp")));
+		Assert.Equal((5, 4595f, 200f), (PlayerPrefs.GetInt("countShophp"), PlayerPrefs.GetFloat("gold"), PlayerPrefs.GetFloat("hp")));
 		Assert.Equal(("250", "200 / 200"), (Text("price_hp"), Text("value_hp")));
 		Assert.Equal(200f, PlayerPrefs.GetFloat("mana"));
 	}

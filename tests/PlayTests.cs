@@ -68,6 +68,9 @@ public class PlayTests : Game {
 	[Fact]
 	public void Skill2BurstsShotsForOneSecondWithoutLaneChange() {
 		var player = Play();
+		// Straight after skill 1's shot, while its return to running is still pending.
+		Tap("Player", "Skill1");
+		Wait(0.55f);
 		PlayerControl.mana = 100;
 		Tap("Player", "Skill2");
 		Assert.InRange(Mana, 65, 65.1f);
@@ -83,6 +86,8 @@ public class PlayTests : Game {
 	[Fact]
 	public void KamehamehaCostsSixtyAndFiresItsBeamForOneAndAHalfSeconds() {
 		var player = Play();
+		Tap("Player", "Skill1");
+		Wait(0.55f);
 		PlayerControl.mana = 100;
 		Tap("Player", "Skillkame");
 		Assert.InRange(Mana, 40, 40.1f);

@@ -50,7 +50,7 @@ namespace UnityEngine {
 			var c = (T)Activator.CreateInstance(typeof(T), true);
 			c.gameObject = this;
 			components.Add(c);
-			if (Live && !Engine.loading) Engine.Send(c, "OnEnable");
+			if (Live && !Engine.loading) Engine.Enable(c);
 			return c;
 		}
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -100,7 +100,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		internal bool started;
+		internal bool started, awoken;
 		public static void print(object message) => Debug.Log(message);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.Start(this, routine, null);
 		public Coroutine StartCoroutine(string methodName) =>
@@ -217,8 +217,14 @@ namespace UnityEngine {
 
 		internal static void Enable(GameObject g) {
 			if (loading || !g.Live) return;
-			foreach (var c in g.components.ToArray()) if (g.Live) Send(c, "OnEnable");
+			foreach (var c in g.components.ToArray()) if (g.Live) Enable(c);
 			foreach (var t in g.transform.children.ToArray()) Enable(t.gameObject);
+		}
+
+		// Awake on the first enable, then OnEnable.
+		internal static void Enable(Component c) {
+			if (c is MonoBehaviour m && !m.awoken && (m.awoken = true)) Send(c, "Awake");
+			Send(c, "OnEnable");
 		}
 
 		static void Kill(GameObject g, bool detach) {
