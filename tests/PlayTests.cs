@@ -65,13 +65,18 @@ public class PlayTests : Game {
 		Assert.True(enemy == null);
 	}
 
-	[Fact]
-	public void Skill2BurstsShotsForOneSecondWithoutLaneChange() {
+	// Skill 1's shot is out and its return to running still pending; mana is 100.
+	static PlayerControl PlayJustAfterSkill1Shot() {
 		var player = Play();
-		// Straight after skill 1's shot, while its return to running is still pending.
 		Tap("Player", "Skill1");
 		Wait(0.55f);
 		PlayerControl.mana = 100;
+		return player;
+	}
+
+	[Fact]
+	public void Skill2BurstsShotsForOneSecondWithoutLaneChange() {
+		var player = PlayJustAfterSkill1Shot();
 		Tap("Player", "Skill2");
 		Assert.InRange(Mana, 65, 65.1f);
 		Wait(0.8f);
@@ -85,10 +90,7 @@ public class PlayTests : Game {
 
 	[Fact]
 	public void KamehamehaCostsSixtyAndFiresItsBeamForOneAndAHalfSeconds() {
-		var player = Play();
-		Tap("Player", "Skill1");
-		Wait(0.55f);
-		PlayerControl.mana = 100;
+		var player = PlayJustAfterSkill1Shot();
 		Tap("Player", "Skillkame");
 		Assert.InRange(Mana, 40, 40.1f);
 		Assert.Equal(new Color(0.76f, 0.89f, 1), player.EffSkillKame.GetComponent<SpriteRenderer>().color);
