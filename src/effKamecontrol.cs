@@ -8,7 +8,7 @@ public class effKamecontrol : MonoBehaviour {
 	/// PlayerControl.
 	/// </summary>
 	void OnEnable () {
-		if(transform.parent.GetComponent<PlayerControl>()._sai==0){
+		if(transform.parent.GetComponent<PlayerControl>()._sai==PlayerControl.saiyan.nor){
 			GetComponent<SpriteRenderer>().color=new Color(0.76f,0.89f,1.00f,1.00f);
 
 		}else{

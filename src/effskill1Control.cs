@@ -6,7 +6,7 @@ public class effskill1Control : MonoBehaviour {
 	void OnEnable () {
 		// Reads _sai from the object tagged Player on each enable to pick the particle start
 		// colour.
-		if(GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>()._sai==0){
+		if(GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>()._sai==PlayerControl.saiyan.nor){
 			GetComponent<ParticleSystem>().startColor=new Color(0.76f,0.89f,1.00f,1.00f);
 	
 		}else{

@@ -10,8 +10,8 @@ public class mosaiyancontrol : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Faded overlay shows when mana is below ss and _sai is 0; otherwise fully transparent.
-		if(PlayerControl.mana<ss && PlayerControl.Player._sai==0){
+		// Faded overlay shows when mana is below ss in normal form; otherwise fully transparent.
+		if(PlayerControl.mana<ss && PlayerControl.Player._sai==PlayerControl.saiyan.nor){
 			spr.color=new Color(1,1,1,0.3f);
 		}else{
 			spr.color=new Color(1,1,1,0);
