@@ -53,11 +53,11 @@ public class BossControl : MonoBehaviour {
 	}
 	void getPos(){
 		if (_pos == Pos.top) {
-			nextpoint = new Vector2 (Random.Range (3.9f, 6f), (float)1.5);
+			nextpoint = new Vector2 (Random.Range (3.9f, 6f), 1.5f);
 		} else if (_pos == Pos.mid) {
-			nextpoint = new Vector2 (Random.Range (3.9f, 6f), (float)-0.3);
+			nextpoint = new Vector2 (Random.Range (3.9f, 6f), -0.3f);
 		} else {
-			nextpoint = new Vector2 (Random.Range (3.9f, 6f), (float)-2.1);
+			nextpoint = new Vector2 (Random.Range (3.9f, 6f), -2.1f);
 		}
 	}
 }

@@ -10,7 +10,7 @@ public class SpawmDau : MonoBehaviour {
 	IEnumerator spawm(){
 		yield return new WaitForSeconds(Random.Range(15,25));
 		while (true) {
-			GameObject de = (GameObject)Instantiate (dau [Random.Range (0, 3)], (new Vector2 (transform.position.x, a[Random.Range (0, 3)])), Quaternion.identity);
+			Instantiate (dau [Random.Range (0, 3)], new Vector2 (transform.position.x, a[Random.Range (0, 3)]), Quaternion.identity);
 			yield return new WaitForSeconds(Random.Range(15,25));
 		}
 	}
