@@ -5,7 +5,7 @@ public class PanelEffControl : MonoBehaviour {
 	public Vector2 _targetPoint;
 	public Vector2 _endPoint;
 	int frameCount;
-	bool _checka;
+	bool _counting;
 	public GameObject efff;
 
 	// Use this for initialization
@@ -16,10 +16,10 @@ public class PanelEffControl : MonoBehaviour {
 		// Play freezes while shown; tweens ignore time scale and Update still counts frames:
 		// effect on at 15, slide back at 70, resume after 110.
 		Time.timeScale = 0;
-		_checka = true;
+		_counting = true;
 	}
 	void Update(){
-		if (_checka) {
+		if (_counting) {
 			if (frameCount == 15) {
 				efff.SetActive (true);
 			}
@@ -27,7 +27,7 @@ public class PanelEffControl : MonoBehaviour {
 			if (frameCount > 110) {
 				transform.parent.gameObject.SetActive (false);
 				Time.timeScale = 1;
-				_checka = false;
+				_counting = false;
 			} else if (frameCount == 70) {
 				Backtotop ();
 				efff.SetActive (false);

@@ -213,18 +213,18 @@ public class PlayerControl: MonoBehaviour {
 	}
 	public void Up () {
 		if (_canMove&&_canmoveUp) {
-			GameObject tell=(GameObject)Instantiate(Resources.Load("tele"),transform.position,Quaternion.identity);
-			tell.GetComponentInChildren<telecontrol>().a=(int)_sai;
-			Destroy(tell,1);
+			GameObject tele=(GameObject)Instantiate(Resources.Load("tele"),transform.position,Quaternion.identity);
+			tele.GetComponentInChildren<telecontrol>().a=(int)_sai;
+			Destroy(tele,1);
 			_pos++;
 			audiS.Play();
 		}
 	}
 	public void Down () {
 		if (_canMove&&_canmoveDown) {
-			GameObject tell=(GameObject)Instantiate(Resources.Load("tele"),transform.position,Quaternion.identity);
-			tell.GetComponentInChildren<telecontrol>().a=(int)_sai;
-			Destroy(tell,1);
+			GameObject tele=(GameObject)Instantiate(Resources.Load("tele"),transform.position,Quaternion.identity);
+			tele.GetComponentInChildren<telecontrol>().a=(int)_sai;
+			Destroy(tele,1);
 			_pos--;
 			audiS.Play();
 		}

@@ -10,13 +10,13 @@ public class SpawmEnemy : MonoBehaviour {
 	IEnumerator spawm(){
 		yield return new WaitForSeconds (3);
 		while (true) {
-			int a=Random.Range(0,Enemy.Length);
-						GameObject _ene = Instantiate (Enemy [a], transform.GetChild (Random.Range (0,3)).position, Quaternion.identity)as GameObject;
-			_ene.name=Enemy[a].name;
+			int index=Random.Range(0,Enemy.Length);
+						GameObject enemy = Instantiate (Enemy [index], transform.GetChild (Random.Range (0,3)).position, Quaternion.identity)as GameObject;
+			enemy.name=Enemy[index].name;
 			if (SpawmBoss.countboss<=3){
-				_ene.GetComponent<enemyControl> ().Speed = Random.Range (_ene.GetComponent<enemyControl> ().Speed-1, _ene.GetComponent<enemyControl> ().Speed+1);
+				enemy.GetComponent<enemyControl> ().Speed = Random.Range (enemy.GetComponent<enemyControl> ().Speed-1, enemy.GetComponent<enemyControl> ().Speed+1);
 			}else{
-				_ene.GetComponent<enemyControl> ().Speed = Random.Range (_ene.GetComponent<enemyControl> ().Speed, _ene.GetComponent<enemyControl> ().Speed+2);
+				enemy.GetComponent<enemyControl> ().Speed = Random.Range (enemy.GetComponent<enemyControl> ().Speed, enemy.GetComponent<enemyControl> ().Speed+2);
 			}
 			if (GameObject.Find("boss1")==null){
 			yield return new WaitForSeconds (Random.Range (0.5f, 1));

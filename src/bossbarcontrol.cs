@@ -2,25 +2,25 @@ using UnityEngine;
 
 public class bossbarcontrol : MonoBehaviour {
 	public GameObject par;
-	UISprite lb;
-	float maxvlue;
-	float vlue;
+	UISprite spr;
+	float maxValue;
+	float value;
 
 	void OnEnable () {
-		lb=GetComponent<UISprite>();
-		lb.fillAmount=1;
-		maxvlue=par.GetComponent<enemyControl>().heart;
-		vlue=maxvlue;
+		spr=GetComponent<UISprite>();
+		spr.fillAmount=1;
+		maxValue=par.GetComponent<enemyControl>().heart;
+		value=maxValue;
 	}
 
 	void Update () {
-		if (vlue <= 0 || par == null) {
+		if (value <= 0 || par == null) {
 			transform.parent.gameObject.SetActive(false);
 			return;
 		}
-		if (vlue!=par.GetComponent<enemyControl>().heart){
-			vlue=par.GetComponent<enemyControl>().heart;
-			lb.fillAmount=vlue/maxvlue;
+		if (value!=par.GetComponent<enemyControl>().heart){
+			value=par.GetComponent<enemyControl>().heart;
+			spr.fillAmount=value/maxValue;
 		}
 	}
 }

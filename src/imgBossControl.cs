@@ -4,21 +4,21 @@ public class imgBossControl : MonoBehaviour {
 
 	public string[] nameBoss;
 	public Vector2[] SIZEZZ;
-	private UISprite SPr;
+	private UISprite spr;
 	// Use this for initialization
 	void OnEnable () {
 	
-		SPr=GetComponent<UISprite>();
+		spr=GetComponent<UISprite>();
 		// countboss 0 and 1 use their own entries; 2 and above all reuse index 2, so both arrays
 		// need three items.
 		if(SpawmBoss.countboss<2){
-			SPr.width=(int) SIZEZZ[SpawmBoss.countboss].x;
-			SPr.height=(int) SIZEZZ[SpawmBoss.countboss].y;
-			SPr.spriteName=nameBoss[SpawmBoss.countboss];
+			spr.width=(int) SIZEZZ[SpawmBoss.countboss].x;
+			spr.height=(int) SIZEZZ[SpawmBoss.countboss].y;
+			spr.spriteName=nameBoss[SpawmBoss.countboss];
 		}else{
-			SPr.width=(int) SIZEZZ[2].x;
-			SPr.height=(int) SIZEZZ[2].y;
-			SPr.spriteName=nameBoss[2];
+			spr.width=(int) SIZEZZ[2].x;
+			spr.height=(int) SIZEZZ[2].y;
+			spr.spriteName=nameBoss[2];
 		}
 	
 	}

@@ -8,9 +8,9 @@ public class particleRenderControl : MonoBehaviour {
 		// Every child particle renderer goes on the Player layer at order 10; the object is
 		// removed after 3 s.
 		ParticleRenderer[] _particles=GetComponentsInChildren<ParticleRenderer>();
-		foreach(ParticleRenderer Renderer in _particles){
-			Renderer.sortingLayerName="Player";
-			Renderer.sortingOrder=10;
+		foreach(ParticleRenderer particleRenderer in _particles){
+			particleRenderer.sortingLayerName="Player";
+			particleRenderer.sortingOrder=10;
 		}
 		
 		

@@ -17,8 +17,8 @@ public class skill1Control : MonoBehaviour {
 		if(col.gameObject.tag=="enemy"){
 			// Spawns the "eff" plus name prefab on the enemy; the skill stays alive and can hit
 			// more enemies.
-			GameObject a=(GameObject) Instantiate(Resources.Load("eff"+name));
-			a.transform.position=col.transform.position;
+			GameObject effect=(GameObject) Instantiate(Resources.Load("eff"+name));
+			effect.transform.position=col.transform.position;
 			col.gameObject.GetComponent<enemyControl>().hit(dame);
 
 

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class spawmgold : MonoBehaviour {
 	public GameObject dau;
-	private float[] a={1.5f,-0.3f,-2.1f};
+	private float[] laneY={1.5f,-0.3f,-2.1f};
 	// Use this for initialization
 	void Start () {
 		StartCoroutine(spawm());
@@ -14,7 +14,7 @@ public class spawmgold : MonoBehaviour {
 		yield return new WaitForSeconds(3f);
 		while(true){
 			// Integer Random.Range excludes 3, so one of the three lanes is picked.
-			Instantiate(dau,new Vector2(transform.position.x,a[Random.Range(0,3)]),Quaternion.identity);
+			Instantiate(dau,new Vector2(transform.position.x,laneY[Random.Range(0,3)]),Quaternion.identity);
 			yield return new WaitForSeconds(Random.Range(0.6f,1.8f));
 		}
 
