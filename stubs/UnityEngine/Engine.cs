@@ -94,7 +94,6 @@ namespace UnityEngine {
 				position = keep;
 			}
 		}
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public void Translate(Vector3 translation) => localPosition += translation;
 	}
@@ -175,7 +174,6 @@ namespace UnityEngine {
 			Time.deltaTime = Time.smoothDeltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			unscaledNow += Frame60;
 			now += Time.deltaTime;
-			Time.time = (float)now;
 			keysDown.Clear(); keysDown.UnionWith(pressed); pressed.Clear();
 			Each("Start", c => !c.started && (c.started = true));
 			foreach (var body in Object.FindObjectsOfType<Rigidbody2D>())

@@ -42,7 +42,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float deltaTime, smoothDeltaTime, unscaledDeltaTime = 1 / 60f, time, timeScale = 1;
+		public static float deltaTime, smoothDeltaTime, unscaledDeltaTime = 1 / 60f, timeScale = 1;
 	}
 
 	public static class Screen {
